@@ -63,6 +63,44 @@ namespace SysaBex
         private System.ComponentModel.Container components;
 
 
+        public MainForm()
+        {
+            InitializeComponent();
+
+            outBoxRightColor = SystemColors.Window;
+            outBoxWrongColor = Color.LightPink;
+            listBoxItemColor1 = Color.AliceBlue;
+            listBoxItemColor2 = Color.White;
+
+            m_optionsdlg = new Options();
+            m_settings = m_optionsdlg.m_settings;
+            m_settings.Load();
+
+            // AddListView sets each tab's input text before that tab's output box exists, so
+            // converting stays off until all tabs are built.
+            m_bActivateConvert = false;
+            ReadXMLData();
+            AddListView();
+            m_bActivateConvert = true;
+
+            if (m_settings.m_nCurrentTab < m_nUnitTypesCount)
+            {
+                tabControl1.SelectedIndex = m_settings.m_nCurrentTab;
+            }
+            ReCalculate();
+        }
+
+        private void inpTextBox_TextChanged(object sender, EventArgs e)
+        {
+            ReCalculate();
+        }
+
+        private void listView_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            ReCalculate();
+        }
+
+
 
         private void ReadXMLData()
         {
@@ -544,6 +582,7 @@ namespace SysaBex
             this.tabControl1.SelectedIndex = 0;
             this.tabControl1.Size = new System.Drawing.Size(693, 404);
             this.tabControl1.TabIndex = 0;
+            this.tabControl1.Selected += new System.Windows.Forms.TabControlEventHandler(this.tabControl_Selected);
             // 
             // menuStrip1
             // 
@@ -654,6 +693,7 @@ namespace SysaBex
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Galrilor Unit Converter Basic";
             this.Shown += new System.EventHandler(this.MainForm_Shown);
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.MainForm_FormClosed);
             this.menuStrip1.ResumeLayout(false);
             this.menuStrip1.PerformLayout();
             this.ResumeLayout(false);
@@ -675,6 +715,19 @@ namespace SysaBex
             this.Close();
         }
 
+        private void optionsToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            if (m_optionsdlg.ShowDialog(this) == DialogResult.OK)
+            {
+                ReCalculate();
+            }
+        }
+
+        private void MainForm_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            m_settings.Save();
+        }
+
 
         private void tabControl_Selected(object sender, TabControlEventArgs e)
         {
@@ -682,6 +735,7 @@ namespace SysaBex
             if (temp != null)
             {
                 m_settings.m_nCurrentTab = temp.SelectedIndex;
+                ReCalculate();
             }
 
         }
