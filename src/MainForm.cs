@@ -112,12 +112,14 @@ namespace SysaBex
 
             Unit un;
 
-            XmlTextReader reader = new XmlTextReader(path);
-            // A null resolver keeps the reader from fetching any external DTD or entity that the
-            // file refers to.
-            reader.XmlResolver = null;
             XmlDocument doc = new XmlDocument();
-            doc.Load(reader);
+            using (XmlTextReader reader = new XmlTextReader(path))
+            {
+                // A null resolver keeps the reader from fetching any external DTD or entity that the
+                // file refers to.
+                reader.XmlResolver = null;
+                doc.Load(reader);
+            }
 
             XmlNode nodeNode = doc.DocumentElement;
 
@@ -516,9 +518,13 @@ namespace SysaBex
                     }
                     catch (OverflowException )
                     {
+                        outTextBox[nTab].Text = "Please enter valid number";
+                        outTextBox[nTab].BackColor = outBoxWrongColor;
                     }
                     catch (System.ArgumentException )
                     {
+                        outTextBox[nTab].Text = "Please enter valid number";
+                        outTextBox[nTab].BackColor = outBoxWrongColor;
                     }
                         
  
@@ -708,6 +714,7 @@ namespace SysaBex
         {
             AboutBox aboutBox = new AboutBox();
             aboutBox.ShowDialog(this);
+            aboutBox.Dispose();
         }
 
         private void exitToolStripMenuItem_Click(object sender, EventArgs e)
@@ -813,6 +820,7 @@ namespace SysaBex
         {
             AboutBox aboutBox = new AboutBox();
             aboutBox.ShowDialog(this);
+            aboutBox.Dispose();
         }
 
         private void MainForm_Shown(object sender, EventArgs e)
@@ -831,6 +839,7 @@ namespace SysaBex
                 {
                     m_optionsdlg.m_settings.m_nShowAd = 0;
                 }
+                dlg.Dispose();
             }
         }
 
