@@ -121,22 +121,22 @@ namespace SysaBex
                 doc.Load(reader);
             }
 
-            XmlNode nodeNode = doc.DocumentElement;
+            XmlNode rootNode = doc.DocumentElement;
 
 
             // An empty root leaves m_nUnitTypesCount unchanged, so no tabs are built.
-            if (nodeNode.HasChildNodes)
+            if (rootNode.HasChildNodes)
             {
-                int nUnitTypesCount = nodeNode.ChildNodes.Count;
+                int nUnitTypesCount = rootNode.ChildNodes.Count;
                 m_nUnitTypesCount = nUnitTypesCount;
 
                 for (int i = 0; i < nUnitTypesCount; i++)
                 {
-                    XmlNode subnode = nodeNode.ChildNodes[i];
+                    XmlNode subnode = rootNode.ChildNodes[i];
 
                     // A missing "name", "abbr", "lf" or "cf" attribute leads to a
                     // NullReferenceException, and the exception is not caught here.
-                    string name77 = subnode.Attributes["name"].Value;
+                    string typeName = subnode.Attributes["name"].Value;
 
                     // The per-category count and name are added at the same index i, and the units
                     // are appended in the same order, so AddListView can walk all three lists in
@@ -144,13 +144,13 @@ namespace SysaBex
                     // counts as a unit, so comments or whitespace nodes in the file would throw on
                     // the Attributes lookups.
                     m_UnitsCount.Add(subnode.ChildNodes.Count);
-                    m_TypeNames.Add(name77);
+                    m_TypeNames.Add(typeName);
 
 
                     for (int j = 0; j < subnode.ChildNodes.Count; j++)
                     {
                         un = new Unit();
-                        un.type = name77;   // type of unit 
+                        un.type = typeName;   // type of unit 
 
                         XmlNode subitem = subnode.ChildNodes[j];
 
@@ -184,7 +184,7 @@ namespace SysaBex
 
                     } // subnode
 
-                } // nodeNode
+                } // rootNode
 
             }
 
@@ -225,7 +225,7 @@ namespace SysaBex
             InfoTipOut.ReshowDelay = 500;
             InfoTipOut.ShowAlways = true;
 
-            Unit trim;
+            Unit unit;
 
             int j;
             int EndValue;
@@ -288,26 +288,26 @@ namespace SysaBex
                     // of category i sits at offset j + n, where j is the running sum of the unit
                     // counts of earlier categories. Example: with counts 5 and 7, the third unit
                     // of the second tab is at index 5 + 2 = 7.
-                    trim = (Unit)m_UnitsList[n + j];
+                    unit = (Unit)m_UnitsList[n + j];
  
 
-                    ListViewItem itemtrim = new ListViewItem(trim.name);
+                    ListViewItem item = new ListViewItem(unit.name);
                     
                     // backgrouund color
-                    if(n%2 == 0 ) itemtrim.BackColor = listBoxItemColor1;
+                    if(n%2 == 0 ) item.BackColor = listBoxItemColor1;
 
                     // info
-                    itemtrim.Tag = trim;
+                    item.Tag = unit;
 
-                    itemtrim.SubItems.Add(trim.abbr);
-                    itemtrim.SubItems.Add("");
+                    item.SubItems.Add(unit.abbr);
+                    item.SubItems.Add("");
 
-                    itemtrim.ToolTipText = trim.info;
+                    item.ToolTipText = unit.info;
 
-                    if(trim.info.Length>0)
-                        itemtrim.ImageIndex = 0;
+                    if(unit.info.Length>0)
+                        item.ImageIndex = 0;
                     
-                    inpListView[i].Items.Add(itemtrim);
+                    inpListView[i].Items.Add(item);
                 }
                 // A category with no units throws here, because Items[0] does not exist. Every
                 // category must hold at least one unit.
@@ -344,26 +344,26 @@ namespace SysaBex
 
                 for (int n = 0; n < (int)m_UnitsCount[i]; ++n)
                 {
-                    trim = (Unit)m_UnitsList[n + j];
+                    unit = (Unit)m_UnitsList[n + j];
 
-                    ListViewItem itemtrim = new ListViewItem(trim.name);
+                    ListViewItem item = new ListViewItem(unit.name);
 
                     // backgrouund color
-                    if (n % 2 == 0) itemtrim.BackColor = listBoxItemColor1;
+                    if (n % 2 == 0) item.BackColor = listBoxItemColor1;
 
 
                     // info
-                    itemtrim.Tag = trim;
+                    item.Tag = unit;
 
-                    itemtrim.SubItems.Add(trim.abbr);
-                    itemtrim.SubItems.Add("");
+                    item.SubItems.Add(unit.abbr);
+                    item.SubItems.Add("");
 
-                    itemtrim.ToolTipText = trim.info;
+                    item.ToolTipText = unit.info;
 
-                    if (trim.info.Length > 0)
-                        itemtrim.ImageIndex = 0;
+                    if (unit.info.Length > 0)
+                        item.ImageIndex = 0;
 
-                    outListView[i].Items.Add(itemtrim);
+                    outListView[i].Items.Add(item);
                 }
                 // Both lists start with their first unit selected, and ReCalculate converts only
                 // when exactly one input item is selected.
@@ -466,17 +466,17 @@ namespace SysaBex
                                 // the other rows are recomputed.
                                 if(inpCollection[i].Selected == false)
                                 {
-                                    Unit cstrim = (Unit)inpCollection[i].Tag;
+                                    Unit unit = (Unit)inpCollection[i].Tag;
                                     // Converts through the base unit: a value v in unit cs is
                                     // cs.lf*v + cs.cf in base terms, and a base value b is (b -
-                                    // cstrim.cf)/cstrim.lf in unit cstrim. Example: with Celsius
+                                    // unit.cf)/unit.lf in the other unit. Example: with Celsius
                                     // lf=1, cf=273.15 and Fahrenheit lf=5/9, cf=255.372, 100 C
                                     // gives (100 + 273.15 - 255.372)/(5/9), about 212 F. A unit
                                     // whose lf is zero yields Infinity or NaN here, not an
                                     // exception.
-                                    double valuetrim = (cs.lf*value + cs.cf - cstrim.cf)/cstrim.lf;
+                                    double converted = (cs.lf*value + cs.cf - unit.cf)/unit.lf;
 
-                                    inpCollection[i].SubItems[2].Text = Convert.ToString(valuetrim.ToString(strNumFormat));
+                                    inpCollection[i].SubItems[2].Text = Convert.ToString(converted.ToString(strNumFormat));
                                 }
                             }
 
@@ -484,17 +484,17 @@ namespace SysaBex
                             // column out
                             for(int i=0; i<outCollection.Count; ++i)
                             {
-                                Unit cstrim = (Unit)outCollection[i].Tag;
+                                Unit unit = (Unit)outCollection[i].Tag;
 
-                                double valuetrim = (cs.lf*value + cs.cf - cstrim.cf)/cstrim.lf;
+                                double converted = (cs.lf*value + cs.cf - unit.cf)/unit.lf;
 
-                                outCollection[i].SubItems[2].Text = Convert.ToString(valuetrim.ToString(strNumFormat));
+                                outCollection[i].SubItems[2].Text = Convert.ToString(converted.ToString(strNumFormat));
 
                                 // The output box mirrors whichever output row is selected. If none
                                 // is selected, it keeps its previous text.
                                 if(outCollection[i].Selected == true)
                                 {
-                                    outTextBox[nTab].Text = Convert.ToString(valuetrim.ToString(strNumFormat));
+                                    outTextBox[nTab].Text = Convert.ToString(converted.ToString(strNumFormat));
                                 }
                             }
 
