@@ -127,10 +127,9 @@ namespace SysaBex
             // An empty root leaves m_nUnitTypesCount unchanged, so no tabs are built.
             if (rootNode.HasChildNodes)
             {
-                int nUnitTypesCount = rootNode.ChildNodes.Count;
-                m_nUnitTypesCount = nUnitTypesCount;
+                m_nUnitTypesCount = rootNode.ChildNodes.Count;
 
-                for (int i = 0; i < nUnitTypesCount; i++)
+                for (int i = 0; i < m_nUnitTypesCount; i++)
                 {
                     XmlNode subnode = rootNode.ChildNodes[i];
 
@@ -261,7 +260,7 @@ namespace SysaBex
                 inpListView[i].Size = new System.Drawing.Size(320, 261);
                 // Tab order within a page runs input list (i+10), output list (i+20), input box
                 // (i+30), output box (i+40).
-                inpListView[i].TabIndex = i + 20 - 10;
+                inpListView[i].TabIndex = i + 10;
                 inpListView[i].UseCompatibleStateImageBehavior = false;
                 inpListView[i].View = View.Details;
                 inpListView[i].FullRowSelect = true;
@@ -377,19 +376,19 @@ namespace SysaBex
                 inpTextBox[i].Location = new System.Drawing.Point(6, 33);
                 inpTextBox[i].Name = "textBox1";
                 inpTextBox[i].Size = new System.Drawing.Size(320, 20);
-                inpTextBox[i].TabIndex = i + 20+10;
+                inpTextBox[i].TabIndex = i + 30;
 
                 inpTextBox[i].TextChanged += new System.EventHandler(this.inpTextBox_TextChanged);
                 // Setting Text raises TextChanged, because the handler is already attached, so the
                 // initial value 1 triggers a conversion while the tabs are still being built.
-                inpTextBox[i].Text = Convert.ToString(1);
+                inpTextBox[i].Text = "1";
 
 
                 outTextBox[i] = new TextBox();
                 outTextBox[i].Location = new System.Drawing.Point(359, 33);
                 outTextBox[i].Name = "textBox2";
                 outTextBox[i].Size = new System.Drawing.Size(320, 20);
-                outTextBox[i].TabIndex = i + 20 + 20;
+                outTextBox[i].TabIndex = i + 40;
                 outTextBox[i].ReadOnly = true;
 
               
@@ -456,7 +455,7 @@ namespace SysaBex
                         {                                                  
                             Unit cs = (Unit)inpSelectedCollection[0].Tag; 
 
-                            inpSelectedCollection[0].SubItems[2].Text = Convert.ToString(value.ToString(strNumFormat));
+                            inpSelectedCollection[0].SubItems[2].Text = value.ToString(strNumFormat);
 
 
                             // column inp
@@ -476,7 +475,7 @@ namespace SysaBex
                                     // exception.
                                     double converted = (cs.lf*value + cs.cf - unit.cf)/unit.lf;
 
-                                    inpCollection[i].SubItems[2].Text = Convert.ToString(converted.ToString(strNumFormat));
+                                    inpCollection[i].SubItems[2].Text = converted.ToString(strNumFormat);
                                 }
                             }
 
@@ -488,13 +487,13 @@ namespace SysaBex
 
                                 double converted = (cs.lf*value + cs.cf - unit.cf)/unit.lf;
 
-                                outCollection[i].SubItems[2].Text = Convert.ToString(converted.ToString(strNumFormat));
+                                outCollection[i].SubItems[2].Text = converted.ToString(strNumFormat);
 
                                 // The output box mirrors whichever output row is selected. If none
                                 // is selected, it keeps its previous text.
                                 if(outCollection[i].Selected == true)
                                 {
-                                    outTextBox[nTab].Text = Convert.ToString(converted.ToString(strNumFormat));
+                                    outTextBox[nTab].Text = converted.ToString(strNumFormat);
                                 }
                             }
 
@@ -788,9 +787,8 @@ namespace SysaBex
                 ListViewExt tp1 = outListView[i];
 
                 System.Drawing.Point lp1 = tp1.Location;
-                System.Drawing.Size sz1 = temp.Size;
 
-                int delta1 = sz1.Height - lp1.Y;
+                int delta1 = sz.Height - lp1.Y;
 
                 System.Drawing.Size fsz1 = tp1.Size;
 
